@@ -1,7 +1,6 @@
 //Quality settings scripts and button
 
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public class Graphix_Button : MonoBehaviour

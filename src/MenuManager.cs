@@ -12,7 +12,7 @@ public class MenuManager : MonoBehaviour {
     private void Update()
     {
         // `MD` counts frames. With `delay` 30, a held input steps once every 31 frames.
-        if (MD > delay)
+        if (MD >= delay)
         {
             // Subtracting means a positive axis moves to the lower index.
             Moment -= (int)Input.GetAxisRaw("Menu");
