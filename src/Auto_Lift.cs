@@ -193,7 +193,7 @@ public class Auto_Lift : MonoBehaviour
                 counter++;
                 if (counter == 14) { counter = 1; }
 
-                for (int i = 0; i < 18; i++)//Special dog to destination patthern
+                for (int i = 0; i < junc.Length; i++)//Special dog to destination patthern
                 {
                     if (junc[i].tag == "HPR" || junc[i].tag == "MPR" )
                     {
