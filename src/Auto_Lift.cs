@@ -55,7 +55,6 @@ public class Auto_Lift : MonoBehaviour
     {
         dificulty = (int)PlayerPrefs.GetFloat("Dif");//Getting dificulty from menu
         col = new Color(1f, 1f, 1f);//RGB sensor set
-        timer = DURATION;//Getting DURATION from dificulty
 
         if (dificulty == 1)//Setting dificulty-----------------------------------------------------------
         {
@@ -72,6 +71,7 @@ public class Auto_Lift : MonoBehaviour
             agent.speed = 1.2f;
             DURATION = .05f;
         }
+        timer = DURATION;//Getting DURATION from dificulty
     }
 
     // Update is called once per frame
@@ -171,6 +171,7 @@ public class Auto_Lift : MonoBehaviour
         {
             IsLoaded = true; blues = false;
             Con = Instantiate(Cone, Claw1.position, Claw1.rotation);
+            rand2 = Random.Range(1, 17);//Random agent destination
         }
         if (other.gameObject.tag == "SSB" && IsLoaded == false && blue == true)
         {
@@ -219,7 +220,7 @@ public class Auto_Lift : MonoBehaviour
                 {
                     Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                 }
-                Con.SetActive(false);//Destro cone and turn off IsLoaded
+                Destroy(Con);//Destro cone and turn off IsLoaded
                 IsLoaded = false;
                 timer = DURATION;
             }
@@ -239,7 +240,7 @@ public class Auto_Lift : MonoBehaviour
                 {
                     Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                 }
-                Con.SetActive(false);
+                Destroy(Con);
                 IsLoaded = false;
                 timer = DURATION;
             }
@@ -259,7 +260,7 @@ public class Auto_Lift : MonoBehaviour
                 {
                     Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                 }
-                Con.SetActive(false);
+                Destroy(Con);
                 IsLoaded = false;
                 timer = DURATION;
             }

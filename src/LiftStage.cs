@@ -137,7 +137,7 @@ public class LiftStage : MonoBehaviour
                     {
                         Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                     }
-                    Con.SetActive(false);//Destro cone and turn off IsLoaded
+                    Destroy(Con);//Destro cone and turn off IsLoaded
                     IsLoaded = false;
                 }
                 return;
@@ -161,7 +161,7 @@ public class LiftStage : MonoBehaviour
                     {
                         Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                     }
-                    Con.SetActive(false);
+                    Destroy(Con);
                     IsLoaded = false;
                 }
                 return;
@@ -185,7 +185,7 @@ public class LiftStage : MonoBehaviour
                     {
                         Instantiate(Fall, Con.transform.position, Con.transform.rotation);
                     }
-                    Con.SetActive(false);
+                    Destroy(Con);
                     IsLoaded = false;
                 }
                 return;

@@ -17,6 +17,8 @@ public class MatchTimer : MonoBehaviour {
     /// </summary>
     float TimeLeft = 2 * 60 + 4;
     float outroTime = 5;
+    // The whole second of the frame before, so that a sound cue plays once, as its second begins.
+    int lastSecond;
     public TextMesh Timetxt;
     public Transform point, cam, mid;
     public AudioSource audio1, sudio2, audio3, CCFull, result;
@@ -36,7 +38,7 @@ public class MatchTimer : MonoBehaviour {
                 code.enabled = true;
             }
         }
-        if ((int)TimeLeft == 2*60)
+        if ((int)TimeLeft == 2*60 && (int)TimeLeft != lastSecond)
         {
             CCFull.Play();
         }
@@ -49,14 +51,14 @@ public class MatchTimer : MonoBehaviour {
             Quaternion newRotation = Quaternion.LookRotation(mid.transform.position - cam.transform.position);
             cam.transform.rotation = Quaternion.Lerp(cam.transform.rotation, newRotation, 1.5f * Time.deltaTime);
         }
-        // This holds for every frame of seconds 120, 80, 40 and 0, so it keeps choosing and
-        // playing `C[0]` or `C[1]` throughout those seconds. `C` needs at least two entries.
-        if ((int)TimeLeft % 40 == 0)
+        // At seconds 120, 80, 40 and 0 this plays `C[0]` or `C[1]` once. `C` needs at least two
+        // entries.
+        if ((int)TimeLeft % 40 == 0 && (int)TimeLeft != lastSecond)
         {
            int s = Random.Range(0, 2);
            C[s].Play();
         }
-        if ((int)TimeLeft == 30)
+        if ((int)TimeLeft == 30 && (int)TimeLeft != lastSecond)
         {
             sudio2.Play();
         }
@@ -74,10 +76,14 @@ public class MatchTimer : MonoBehaviour {
         }
         // The cast truncates toward zero, so the display reads 0 from 0.99 down to -0.99.
         Timetxt.text = "" + (int)TimeLeft;
+        lastSecond = (int)TimeLeft;
         if (TimeLeft >= 0)
         {
             TimeLeft -= Time.deltaTime;
-            audio3.Play();
+            if (!audio3.isPlaying)
+            {
+                audio3.Play();
+            }
         }
         else
         {
@@ -86,9 +92,9 @@ public class MatchTimer : MonoBehaviour {
                 code.enabled = false;
             }
             outroTime -= Time.deltaTime;
-            // This is true while `outroTime` is in [0.4, 0.5), which is about 4.5 seconds into the
-            // outro.
-            if ((int)(outroTime * 10) == 4)
+            // `result` starts once while `outroTime` is in [0.4, 0.5), which is about 4.5 seconds
+            // into the outro.
+            if ((int)(outroTime * 10) == 4 && !result.isPlaying)
             {
                 result.Play();
             }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Keeps the saved "Volume" in 0–25. "MenuLR" left or right steps it by one at most once every 40
-/// frames, and the value is shown and applied to the `AudioListener` each frame.
+/// frames, and the value is shown, and applied to the `AudioListener` as a share of 25, each frame.
 /// </summary>
 public class Volume_Button : MonoBehaviour {
     public Text txt;
@@ -34,6 +34,6 @@ public class Volume_Button : MonoBehaviour {
             Delay = 0;
         }
 
-        AudioListener.volume = PlayerPrefs.GetFloat("Volume");
+        AudioListener.volume = PlayerPrefs.GetFloat("Volume") / 25;
     }
 }

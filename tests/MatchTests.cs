@@ -164,7 +164,7 @@ public class MatchTests : SceneTest
     public void AutoLiftFetchesAConeAndDropsItOnTheGoalOfItsJunction()
     {
         var lift = AutoLift(2);
-        Run(25);
+        Run(5);
         Assert.Equal(1.0f, lift.agent.speed);
         AssertNear(new Vector3(0, 0, 0), lift.transform.position);
         Run(1);
@@ -204,16 +204,20 @@ public class MatchTests : SceneTest
     }
 
     [Fact]
-    public void AutoLiftOnTheRedSideLoadsARedCone()
+    public void AutoLiftOnTheRedSideDeliversARedCone()
     {
         var lift = AutoLift(1);
         lift.red = true;
         lift.blue = false;
         lift.Cone = Prefab("Cone");
+        lift.Fall = Prefab("Fall");
         lift.gameObject.SendMessage("OnTriggerStay", Pole("SSB"));
         Assert.Null(GameObject.Find("Cone1(Clone)"));
         lift.gameObject.SendMessage("OnTriggerStay", Pole("SSR"));
         Assert.NotNull(GameObject.Find("Cone(Clone)"));
+        Run(1);
+        lift.gameObject.SendMessage("OnTriggerStay", Pole(new[] { "", "LP", "MP", "HP" }[lift.rand]));
+        Assert.NotNull(GameObject.Find("Fall(Clone)"));
     }
 
     [Fact]

@@ -73,10 +73,10 @@ public class MenuTests : SceneTest
         Run(40);
         Assert.Equal("12", button.txt.text);
         Run(1);
-        Assert.Equal(13, AudioListener.volume);
+        Assert.Equal(13 / 25f, AudioListener.volume);
         PlayerPrefs.SetFloat("Volume", 25);
         Run(41);
-        Assert.Equal(25, AudioListener.volume);
+        Assert.Equal(1, AudioListener.volume);
         PlayerPrefs.SetFloat("Volume", 0);
         Input.Set("MenuLR", -1);
         Run(41);
