@@ -53,14 +53,14 @@ public class EndingScript : MonoBehaviour
         if (timeleft < 0)       //About to finish intermediate video, main screen
         {
             trans += Time.deltaTime;        //Transition to white
-            var buttlerback = new Color(1f, 1f, 1f, trans);
-            var buttlerfuture = new Color(0f, 0f, 0f, trans);
-            img.color = buttlerback;
+            var white = new Color(1f, 1f, 1f, trans);
+            var black = new Color(0f, 0f, 0f, trans);
+            img.color = white;
             foreach(Text a in texts)
             {
-                a.color = buttlerfuture;
+                a.color = black;
             }
-            texts[6].color = buttlerback;
+            texts[6].color = white;
 
         }
     }
