@@ -5,7 +5,7 @@ using UnityEngine;
 public class COneSOund : MonoBehaviour
 {
     public AudioSource aud;//Sonud
-    private bool x;//Lck
+    private bool hitGround;//Lock
     void Start()
     {
         
@@ -14,10 +14,10 @@ public class COneSOund : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(x)
+        if(hitGround)
         {
             aud.Play();
-            x = false;
+            hitGround = false;
         }
     }
 
@@ -25,7 +25,7 @@ public class COneSOund : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")//If it collider with ground
         {
-            x = true;//Unlock
+            hitGround = true;//Unlock
         }
     }
 }
