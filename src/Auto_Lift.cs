@@ -77,7 +77,7 @@ public class Auto_Lift : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        initialRotation = Quaternion.Euler(new Vector3(Rotate.transform.localRotation.eulerAngles.x, Rotate.transform.localRotation.eulerAngles.y, Rotate.transform.localRotation.eulerAngles.z));//Setting limits for valid rotation
+        initialRotation = Quaternion.Euler(Rotate.transform.localRotation.eulerAngles);//Setting limits for valid rotation
         if (!IsLoaded)//When lift is not loaded
         {
             if (timer > 0)//Lock for DURATION interval test
