@@ -55,8 +55,7 @@ public class MatchTimer : MonoBehaviour {
         // entries.
         if ((int)TimeLeft % 40 == 0 && (int)TimeLeft != lastSecond)
         {
-           int s = Random.Range(0, 2);
-           C[s].Play();
+           C[Random.Range(0, 2)].Play();
         }
         if ((int)TimeLeft == 30 && (int)TimeLeft != lastSecond)
         {
