@@ -8,21 +8,21 @@ using UnityEngine;
 /// </summary>
 public class SenseCone : MonoBehaviour {
     public bool red;
-    string color, color1;
+    string color, otherColor;
     Color col;
     // Use this for initialization
     void Start () {
-		// `color` is this team's letter and `color1` is the opponent's. Both form the preference
+		// `color` is this team's letter and `otherColor` is the opponent's. Both form the preference
 		// keys and the tag suffixes.
 		if(red)
         {
             color = "R";
-            color1 = "B";
+            otherColor = "B";
             col = new Color(1, 0, 0);
         }else
         {
             color = "B";
-            color1 = "R";
+            otherColor = "R";
             col = new Color(0, 0.06207323f, 1);
         }
 	}
@@ -61,21 +61,21 @@ public class SenseCone : MonoBehaviour {
             PlayerPrefs.SetFloat("SCORE" + color, PlayerPrefs.GetFloat("SCORE" + color) + 5);
             other.GetComponent<Renderer>().material.color = col;
 			gameObject.SetActive (false);
-		}else if (other.gameObject.tag == "LP"+color1) {
+		}else if (other.gameObject.tag == "LP"+otherColor) {
             PlayerPrefs.SetFloat("SCORE" + color, PlayerPrefs.GetFloat("SCORE" + color) + 6);
-            PlayerPrefs.SetFloat("SCORE" + color1, PlayerPrefs.GetFloat("SCORE" + color1) - 3);
+            PlayerPrefs.SetFloat("SCORE" + otherColor, PlayerPrefs.GetFloat("SCORE" + otherColor) - 3);
             other.gameObject.tag = "LP"+color;
             other.GetComponent<Renderer>().material.color = col;
 			gameObject.SetActive (false);
-		}else if (other.gameObject.tag == "MP"+color1) {
+		}else if (other.gameObject.tag == "MP"+otherColor) {
             PlayerPrefs.SetFloat("SCORE" + color, PlayerPrefs.GetFloat("SCORE" + color) + 7);
-            PlayerPrefs.SetFloat("SCORE" + color1, PlayerPrefs.GetFloat("SCORE" + color1) - 3);
+            PlayerPrefs.SetFloat("SCORE" + otherColor, PlayerPrefs.GetFloat("SCORE" + otherColor) - 3);
             other.gameObject.tag = "MP"+color;
             other.GetComponent<Renderer>().material.color = col;
 			gameObject.SetActive (false);
-		}else if (other.gameObject.tag == "HP"+color1) {
+		}else if (other.gameObject.tag == "HP"+otherColor) {
             PlayerPrefs.SetFloat("SCORE" + color, PlayerPrefs.GetFloat("SCORE" + color) + 8);
-            PlayerPrefs.SetFloat("SCORE" + color1, PlayerPrefs.GetFloat("SCORE" + color1) - 3);
+            PlayerPrefs.SetFloat("SCORE" + otherColor, PlayerPrefs.GetFloat("SCORE" + otherColor) - 3);
             other.gameObject.tag = "HP"+color;
 			other.GetComponent<Renderer> ().material.color = col;
 			gameObject.SetActive (false);
