@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 17-26: the timed match against the autonomous lift, its scoring and the ending screen.
+/// The timed match against the autonomous lift, its scoring and the ending screen.
 /// </summary>
 public class MatchTests : SceneTest
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-9: the main menu and its settings.
+/// The main menu and its settings.
 /// </summary>
 public class MenuTests : SceneTest
 {

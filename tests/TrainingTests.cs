@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 10-16: the tutorial and the training mode.
+/// The tutorial and the training mode.
 /// </summary>
 public class TrainingTests : SceneTest
 {
